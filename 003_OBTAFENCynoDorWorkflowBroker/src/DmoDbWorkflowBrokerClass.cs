@@ -146,6 +146,28 @@ namespace OBTAFEN.CynoDor.WorkflowBroker
 		public string strPMMNMSUrl;
 	}
 
+	/// <summary>
+	/// The Windows POINT layout: two 4-byte coordinates, x at offset 0 and y at offset 4.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 4)]
+	public struct tagPOINT
+	{
+		public int x;
+		public int y;
+	}
+
+	/// <summary>
+	/// The Windows RECT layout: four 4-byte edges in the order left, top, right, bottom.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 4)]
+	public struct tagRECT
+	{
+		public int left;
+		public int top;
+		public int right;
+		public int bottom;
+	}
+
 
 	/// <summary>
 	/// This is the runtime-callable wrapper for the coclass with the given GUID.
@@ -485,5 +507,27 @@ namespace OBTAFEN.CynoDor.WorkflowBroker
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		[DispId(1610743875)]
 		public virtual extern bool IsReady();
+		
+		/// <summary>
+		/// The broker's events. The runtime implements each add and remove through
+		/// _DmoDbWorkflowBrokerEvents_EventProvider, named by _DmoDbWorkflowBrokerEvents_Event.
+		/// </summary>
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnMicStateChangedEventHandler OnMicStateChanged;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnMicStickyChangedEventHandler OnMicStickyChanged;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnMicLevelChangedEventHandler OnMicLevelChanged;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnBusyStateChangedEventHandler OnBusyStateChanged;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnNetworkStateChangedEventHandler OnNetworkStateChanged;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnDictationContextStateChangedEventHandler OnDictationContextStateChanged;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnErrorEventHandler OnError;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnStepByStepCommandReceivedEventHandler OnStepByStepCommandReceived;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnCloseCorrectionsEventHandler OnCloseCorrections;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnControlConfiguredForBasicTextControlOperationEventHandler OnControlConfiguredForBasicTextControlOperation;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnGetBasicTextControlForUnsupportedControlSettingEventHandler OnGetBasicTextControlForUnsupportedControlSetting;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnNatTextChangedEventHandler OnNatTextChanged;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnIsUiaWhitelistedControlEventHandler OnIsUiaWhitelistedControl;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnIsDisabledTextControlModuleEventHandler OnIsDisabledTextControlModule;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnSendKeysOnTextUpdateConfigurationNeededEventHandler OnSendKeysOnTextUpdateConfigurationNeeded;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnControlNavigationOccurredEventHandler OnControlNavigationOccurred;
+		public virtual extern event _DmoDbWorkflowBrokerEvents_OnWindowsShortcutsCommandReceivedEventHandler OnWindowsShortcutsCommandReceived;
 	}
 }
