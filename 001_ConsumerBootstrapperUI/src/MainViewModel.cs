@@ -202,6 +202,7 @@ namespace ConsumerBootstrapperUI {
                     // fills m_clickOnceOrgToken through the ref argument.
                     m_isClickOnceInstalled = SetupHelper.CheckClickOnce(ref m_clickOnceOrgToken);
                     m_clipboardOrgToken = SetupHelper.CheckClipboardForToken();
+                    CheckCommandLineArgs();
                 }
 
                 // Next is shown even when preconditions fail, so the user reaches NextExecute and
