@@ -12,15 +12,13 @@ namespace CynoDor.Tests
     public class BootstrapperUITests : IDisposable
     {
         private const string Token = "abcd1234-ab12-cd34-ef56-0123456789ab";
-        private readonly BurnEngine engine = new BurnEngine();
-        private readonly BootstrapperApplication bootstrapper;
         private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 
         public BootstrapperUITests()
         {
             // Burn hands its engine and command line to the factory, which creates the class the configuration names.
             var command = new Command();
-            bootstrapper = (BootstrapperApplication)new BootstrapperApplicationFactory().Create(engine, ref command);
+            var bootstrapper = (BootstrapperApplication)new BootstrapperApplicationFactory().Create(new BurnEngine(), ref command);
             SetupHelper.Engine = bootstrapper.Engine;
             Directory.CreateDirectory(folder);
         }
