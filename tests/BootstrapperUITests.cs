@@ -72,6 +72,11 @@ namespace CynoDor.Tests
             WriteBundleData("<WixPackageProperties Package=\"DMOConsumerPackage\" DisplayName=\"Other\" InstalledSize=\"large\" />");
             Assert.False(SetupHelper.CheckDiskSpace());
             Assert.Equal("CynoDor Test", SetupHelper.ProductName);
+
+            // A package of more than 2 GB still loads; whether it fits depends on this disk.
+            WriteBundleData("<WixPackageProperties Package=\"DMOConsumerPackage\" DisplayName=\"CynoDor Large\" InstalledSize=\"3000000000\" />");
+            SetupHelper.CheckDiskSpace();
+            Assert.Equal("CynoDor Large", SetupHelper.ProductName);
         }
 
         [Fact]

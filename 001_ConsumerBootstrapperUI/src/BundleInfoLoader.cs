@@ -27,10 +27,10 @@ namespace ConsumerBootstrapperUI
         public string Description { get; set; }
 
         /// <summary>
-        /// Parsed as int; a non-numeric value or one outside int range makes Deserialize throw.
+        /// Parsed as long, so packages over 2 GB load; a non-numeric value makes Deserialize throw.
         /// </summary>
         [XmlAttribute(AttributeName = "InstalledSize")]
-        public int InstalledSize { get; set; }
+        public long InstalledSize { get; set; }
     }
 
     /// <summary>

@@ -134,8 +134,9 @@ namespace ConsumerBootstrapperUI
                 // Returns early when the subkey is absent, because DeleteSubKey throws for a
                 // missing key; a key that still has subkeys also makes DeleteSubKey throw, which
                 // is logged below.
-                if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(subRegKey) == null)
-                    return;
+                using (var autoUpdaterKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(subRegKey))
+                    if (autoUpdaterKey == null)
+                        return;
 
                 Microsoft.Win32.Registry.CurrentUser.DeleteSubKey(subRegKey);
             }
