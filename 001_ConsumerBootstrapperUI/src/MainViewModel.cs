@@ -14,6 +14,7 @@ using System.Threading;
 using System.IO;
 using System.Windows;
 using System.Windows.Input;
+using System.Windows.Threading;
 using System.Text.RegularExpressions;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using GalaSoft.MvvmLight.CommandWpf;
@@ -1081,8 +1082,9 @@ namespace ConsumerBootstrapperUI {
                         }
                     }
 
-                    // Next is set here only when no downgrade was detected.
-                    if (!m_isDowngrade)
+                    // Next is set here only when no downgrade was detected, and for a major
+                    // upgrade only when OnDetectRelatedBundle found the installed exe.
+                    if (!m_isDowngrade && !(IsUpgrade && string.IsNullOrEmpty(m_exePath)))
                         NextVisible = true;
 
                     CancelEnabled = CancelVisible = true;
@@ -1186,7 +1188,8 @@ namespace ConsumerBootstrapperUI {
         /// <summary>
         /// A successful plan saves the current State in PreApplyState before moving to Applying;
         /// OnError and OnApplyComplete compare against it. Apply gets IntPtr.Zero as the parent
-        /// window handle. A failed plan sets Failed and does not apply.
+        /// window handle. A failed plan sets Failed and does not apply; it ends through
+        /// OnApplyComplete like a failed apply, which clears the busy flag and shows the error.
         /// </summary>
         void OnPlanComplete(object sender, PlanCompleteEventArgs e) {
             lock(this) {
@@ -1198,6 +1201,7 @@ namespace ConsumerBootstrapperUI {
                 }
                 else {
                     State = InstallationState.Failed;
+                    OnApplyComplete(this, new ApplyCompleteEventArgs(e.Status, ApplyRestart.None));
                 }
             }
         }
@@ -1214,17 +1218,18 @@ namespace ConsumerBootstrapperUI {
         }
 
         /// <summary>
-        /// Shared completion path for the engine's apply and for ChangeExecute. A quiet uninstall
-        /// quits the engine with 0 at once. Otherwise the action buttons are hidden, and the status
-        /// and m_selectedAction decide the message and follow-up work. A "Cursor" notification goes
-        /// out with true first and with false on every exit path after that.
+        /// Shared completion path for the engine's apply, a failed plan and ChangeExecute. A quiet
+        /// uninstall quits the engine at once, with 0, or 1 for a negative status. Otherwise the
+        /// action buttons are hidden, and the status and m_selectedAction decide the message and
+        /// follow-up work. A "Cursor" notification goes out with true first and with false on
+        /// every exit path after that.
         /// </summary>
         void OnApplyComplete(object sender, ApplyCompleteEventArgs e) {
             lock(this) {
                 Bootstrapper.Engine.Log(LogLevel.Standard, "ConsumerBootstrapper: OnApplyComplete. Status: " + e.Status.ToString() + ", Result: " + e.Result.ToString());
                 if (IsQuietUninstall) {
                     Bootstrapper.Engine.Log(LogLevel.Standard, "ConsumerBootstrapper:OnApplyComplete. Quit quiet uninstall process.");
-                    Bootstrapper.Engine.Quit(0);
+                    Bootstrapper.Engine.Quit(0 <= e.Status ? 0 : 1);
                     Messenger.Default.Send(new NotificationMessage<bool>(false, "Cursor"));
                     return;
                 }
@@ -1510,16 +1515,24 @@ namespace ConsumerBootstrapperUI {
         }
 
         /// <summary>
-        /// Engine handlers call this as well as the UI. The box is shown on the dispatcher thread
-        /// through a blocking Invoke, so the caller can read which button was pressed. res stays
-        /// None only if the delegate does not run.
+        /// Engine handlers call this as well as the UI. The box is shown on the dispatcher thread,
+        /// and the caller waits for it, so it can read which button was pressed. An engine thread
+        /// waits with the instance lock released, so a command that the user clicks meanwhile on
+        /// the UI thread can take the lock. res stays None only if the delegate does not run.
         /// </summary>
         private System.Windows.Forms.DialogResult ShowMessageBox(string message, string caption, System.Windows.Forms.MessageBoxButtons button, System.Windows.Forms.MessageBoxIcon image) {
             lock(this) {
                 System.Windows.Forms.DialogResult res = System.Windows.Forms.DialogResult.None;
-                CustomUI.BootstrapperDispatcher.Invoke(new Action(() => {
+                var show = new Action(() => {
                             res = System.Windows.Forms.MessageBox.Show(message, caption, button, image);
-                        }));
+                        });
+                if (CustomUI.BootstrapperDispatcher.CheckAccess()) {
+                    show();
+                } else {
+                    var operation = CustomUI.BootstrapperDispatcher.BeginInvoke(show);
+                    while (operation.Status == DispatcherOperationStatus.Pending || operation.Status == DispatcherOperationStatus.Executing)
+                        Monitor.Wait(this, 100);
+                }
 
                 return res;
             }
