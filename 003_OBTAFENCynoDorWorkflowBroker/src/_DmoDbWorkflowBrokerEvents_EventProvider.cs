@@ -1261,8 +1261,8 @@ namespace OBTAFEN.CynoDor.WorkflowBroker {
         }
 
         /// <summary>
-        /// Runs Finalize directly, then suppresses the finalizer so the same cleanup does not run a
-        /// second time when the object is collected.
+        /// Runs Finalize, the provider's own cleanup method (a plain method, since C# can't call a
+        /// destructor), which unadvises every sink; the object has no cleanup left to finalize.
         /// </summary>
         public void Dispose() {
             Finalize();
