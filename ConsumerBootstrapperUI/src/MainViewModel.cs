@@ -105,7 +105,7 @@ namespace ConsumerBootstrapperUI {
         /// True from the moment an action starts until OnApplyComplete. While true and not
         /// applying, CancelExecute shows a wait message instead of closing.
         /// </summary>
-        private bool _IsBusy = false;
+        private bool _isBusy = false;
         /// <summary>
         /// Version read from the installed exe during detection. After a successful uninstall it is
         /// stored as the skipped version; if it stayed null, an error is logged instead.
@@ -124,7 +124,7 @@ namespace ConsumerBootstrapperUI {
         private bool _repairVisible;
         private bool _cancelVisible;
         private bool _nextVisible;
-        private bool _infoLabelVisible;
+        private bool _orgTokenLabelVisible;
         private bool _progressVisible;
         private string _progressBarLabelContent;
         private bool _orgTokenVisible;
@@ -426,10 +426,10 @@ namespace ConsumerBootstrapperUI {
         /// </summary>
         public bool IsBusy {
             get {
-                return (_IsBusy);
+                return (_isBusy);
             }
             set {
-                _IsBusy = value;
+                _isBusy = value;
             }
         }
 
@@ -444,9 +444,9 @@ namespace ConsumerBootstrapperUI {
         /// changes.
         /// </summary>
         public bool OrgTokenLabelVisible {
-            get { return _infoLabelVisible; }
+            get { return _orgTokenLabelVisible; }
             set {
-                _infoLabelVisible = value;
+                _orgTokenLabelVisible = value;
                 RaisePropertyChanged("OrgTokenLabelVisible");
             }
         }
@@ -1337,7 +1337,7 @@ namespace ConsumerBootstrapperUI {
                             Bootstrapper.Engine.Log(LogLevel.Standard, string.Format("ConsumerBootstrapper: Set skip version for next auto update to {0}", m_installedVersion.ToString()));
                             SetupHelper.SetSkippedVersion(m_installedVersion);
                         } else {
-                            Bootstrapper.Engine.Log(LogLevel.Error, string.Format("ConsumerBootstrapper: Error in setting skip version for next auto update. No installed version found."));
+                            Bootstrapper.Engine.Log(LogLevel.Error, "ConsumerBootstrapper: Error in setting skip version for next auto update. No installed version found.");
                         }
 
                         // Only a non-empty token is passed to SetupHelper.SetOrganizationToken.
@@ -1547,7 +1547,7 @@ namespace ConsumerBootstrapperUI {
         private void OnExecuteProgress(object sender, ExecuteProgressEventArgs e) {
             lock (this) {
                 if (Suspended) {
-                    Bootstrapper.Engine.Log(LogLevel.Standard, string.Format("ConsumerBootstrapper: Setup was suspended. Waiting...", e.OverallPercentage));
+                    Bootstrapper.Engine.Log(LogLevel.Standard, "ConsumerBootstrapper: Setup was suspended. Waiting...");
                     m_resumeResetEvent.WaitOne();
                     return;
                 }
@@ -1557,7 +1557,7 @@ namespace ConsumerBootstrapperUI {
                 ExecuteProgress = e.OverallPercentage;
                 var progress = (CacheProgress + ExecuteProgress) / m_phaseCount;
                 if (progress > Progress && !Cancelled) {
-                    Progress = (CacheProgress + ExecuteProgress) / m_phaseCount;
+                    Progress = progress;
                 }
                 // In embedded display the parent bundle receives this package's percentage and the
                 // combined Progress.
@@ -1600,7 +1600,7 @@ namespace ConsumerBootstrapperUI {
             lock(this) {
                 CacheProgress = 100;
                 Progress = (CacheProgress + ExecuteProgress) / m_phaseCount;
-                Bootstrapper.Engine.Log(LogLevel.Standard, string.Format("ConsumerBootstrapper:OnCacheComplete: CacheProgress = 100", CacheProgress));
+                Bootstrapper.Engine.Log(LogLevel.Standard, "ConsumerBootstrapper:OnCacheComplete: CacheProgress = 100");
             }
         }
         

@@ -56,7 +56,7 @@ namespace ConsumerBootstrapperUI
                     {
                         // Version is not a native registry type, so it is stored as its string
                         // form, for example 2.3.1.0.
-                        key.SetValue("SkippedVersion", (object)skippedVersion);
+                        key.SetValue("SkippedVersion", skippedVersion);
                         return true;
                     }
                     // Reached only when CreateSubKey returned null; the method then falls through
@@ -83,7 +83,7 @@ namespace ConsumerBootstrapperUI
                 {
                     if (key != null)
                     {
-                        key.SetValue("OrganizationToken", (object)orgToken);                        
+                        key.SetValue("OrganizationToken", orgToken);                        
                         return true;
                     }
                     Engine.Log(LogLevel.Error, "ConsumerBootstrapper: Registry key not found to set OrganizationToken.");
@@ -673,8 +673,7 @@ namespace ConsumerBootstrapperUI
         {
             // LocalApplicationData\Apps\2.0 is the per-user ClickOnce store searched by
             // DescendIntoSubfolders.
-            var appFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Apps\\2.0");
-            return appFolder;
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Apps\\2.0");
         }
 
         private static System.Collections.Generic.List<string> DescendIntoSubfolders(string baseFolder, string publicKey)
@@ -730,12 +729,12 @@ namespace ConsumerBootstrapperUI
                     string appStartmenuFolder = Path.Combine(appStartmenu, "Programs", ProductName);
                     if (!Directory.Exists(appStartmenuFolder))
                         Directory.CreateDirectory(appStartmenuFolder);
-                    string appShortcutToDesktop = Path.Combine(appStartmenuFolder, ProductName + ".lnk");
+                    string appShortcutInStartmenu = Path.Combine(appStartmenuFolder, ProductName + ".lnk");
 
                     // Each shortcut is written through the Windows Script Host COM object; Save
                     // writes the .lnk file to disk.
                     var shell = new IWshRuntimeLibrary.WshShell();
-                    var appShortcutToProgramMenu = (IWshRuntimeLibrary.IWshShortcut)shell.CreateShortcut(appShortcutToDesktop);
+                    var appShortcutToProgramMenu = (IWshRuntimeLibrary.IWshShortcut)shell.CreateShortcut(appShortcutInStartmenu);
                     appShortcutToProgramMenu.Description = ProductName;
                     appShortcutToProgramMenu.TargetPath = pathToExe;
                     appShortcutToProgramMenu.Save();
@@ -785,12 +784,12 @@ namespace ConsumerBootstrapperUI
                     }
                     else
                     {
-                        string appShortcutToDesktop = Path.Combine(appStartmenuFolder, ProductName + ".lnk");
-                        if (File.Exists(appShortcutToDesktop))
+                        string appShortcutInStartmenu = Path.Combine(appStartmenuFolder, ProductName + ".lnk");
+                        if (File.Exists(appShortcutInStartmenu))
                         {
                             try
                             {
-                                File.Delete(appShortcutToDesktop);
+                                File.Delete(appShortcutInStartmenu);
                                 // The folder is deleted after its shortcut and only
                                 // non-recursively, so a folder still holding other files throws;
                                 // the inner catch logs that, so the desktop step still runs.
