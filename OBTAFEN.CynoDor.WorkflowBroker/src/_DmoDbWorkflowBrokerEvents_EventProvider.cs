@@ -43,22 +43,22 @@ namespace OBTAFEN.CynoDor.WorkflowBroker {
             // FindConnectionPoint matches on this interface ID. Changing any byte asks for a
             // different interface, so the lookup fails or connects elsewhere.
             Guid IID__DmoDbWorkflowBrokerEvents = new Guid(new byte[] {
-                        (byte)19,
-                        (byte)173,
-                        (byte)246,
-                        (byte)67,
-                        (byte)203,
-                        (byte)165,
-                        (byte)13,
-                        (byte)76,
-                        (byte)131,
-                        (byte)238,
-                        (byte)232,
-                        (byte)9,
-                        (byte)162,
-                        (byte)116,
-                        (byte)115,
-                        (byte)124});
+                        19,
+                        173,
+                        246,
+                        67,
+                        203,
+                        165,
+                        13,
+                        76,
+                        131,
+                        238,
+                        232,
+                        9,
+                        162,
+                        116,
+                        115,
+                        124});
             ((IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref IID__DmoDbWorkflowBrokerEvents, out tmpConnectionPoint);
             // The field is set only after the lookup returns. If FindConnectionPoint throws, the
             // field stays null and the next add calls Init again.
